@@ -30,7 +30,8 @@ namespace RenroNex.Helper
         }
         public static bool IsFolder(string fullPath)
         {
-            bool isTrue = false;
+            if (string.IsNullOrEmpty(fullPath)) return false;
+            bool isTrue = Directory.Exists(fullPath);
             return isTrue;
         }
         #endregion
