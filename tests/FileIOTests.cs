@@ -13,23 +13,25 @@ namespace RenroNex.Tests
     {
         private readonly string folder = "FileIOTests" + Guid.NewGuid().ToString("N");
         private readonly string dir;
+        private readonly string startupDir;
 
         public FileIOTests()
         {
             dir = Path.Combine(Path.GetTempPath(), folder);
+            startupDir = Path.Combine(Application.StartupPath, folder);
         }
 
         public void Dispose()
         {
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
-            if (Directory.Exists(Path.Combine(Application.StartupPath, folder))) Directory.Delete(Path.Combine(Application.StartupPath, folder), true);
+            if (Directory.Exists(startupDir)) Directory.Delete(startupDir, true);
         }
 
         [Fact]
         public void WritesCountThenItemsAndReadsThemBack()
         {
             Assert.True(FileIO.Write(Application.StartupPath + @"\" + folder, "t.txt", new[] { "a", "b" }));
-            Assert.Equal(new[] { "2", "a", "b" }, FileIO.Read(Path.Combine(Application.StartupPath, folder, "t.txt")));
+            Assert.Equal(new[] { "2", "a", "b" }, FileIO.Read(Path.Combine(startupDir, "t.txt")));
             Assert.Equal(new[] { "2", "a", "b" }, FileIO.Read(folder, "t.txt"));
             Assert.Equal("2", FileIO.ReadTopLine(folder, "t.txt"));
             Assert.Equal("b", FileIO.ReadLastLine(folder, "t.txt"));
@@ -57,8 +59,8 @@ namespace RenroNex.Tests
             Assert.Null(FileIO.Read(null));
             Assert.Null(FileIO.Read(folder, "missing.txt"));
             Assert.Null(FileIO.Read(folder, null));
-            Directory.CreateDirectory(Path.Combine(Application.StartupPath, folder));
-            File.WriteAllText(Path.Combine(Application.StartupPath, folder, "empty.txt"), "");
+            Directory.CreateDirectory(startupDir);
+            File.WriteAllText(Path.Combine(startupDir, "empty.txt"), "");
             Assert.Null(FileIO.ReadTopLine(folder, "empty.txt"));
             Assert.Null(FileIO.ReadLastLine(folder, "empty.txt"));
             Assert.Null(FileIO.ReadTopLine(null, "empty.txt"));

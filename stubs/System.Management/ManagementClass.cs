@@ -47,8 +47,9 @@ namespace System.Management
                     {
                         string device = Path.Combine(disk, "device");
                         if (!Directory.Exists(device)) continue;
-                        string model = File.Exists(Path.Combine(device, "model"))
-                            ? File.ReadAllText(Path.Combine(device, "model")).Trim()
+                        string modelFile = Path.Combine(device, "model");
+                        string model = File.Exists(modelFile)
+                            ? File.ReadAllText(modelFile).Trim()
                             : File.ReadAllText(Path.Combine(device, "vendor")).Trim() + " " + File.ReadAllText(Path.Combine(device, "device")).Trim();
                         instances.Add(new ManagementObject("Model", model));
                     }
