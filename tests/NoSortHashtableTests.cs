@@ -13,7 +13,8 @@ namespace RenroNex.Tests
             NoSortHashtable table = new NoSortHashtable();
             table.Add("z", 1);
             table.Add("a", 2);
-            table.Add("m", 3);
+            table["m"] = 3;
+            table["z"] = 4;
             Assert.Equal(new object[] { "z", "a", "m" }, table.Keys.Cast<object>());
             table.Remove("a");
             Assert.Equal(new object[] { "z", "m" }, table.Keys.Cast<object>());

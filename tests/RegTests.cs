@@ -8,7 +8,7 @@ using Xunit;
 namespace RenroNex.Tests
 {
     /// <summary>
-    /// Mono keeps the registry in files. Each test starts on CurrentUser, since Reg's hive is static.
+    /// Mono keeps the registry in files. Each test works on CurrentUser unless it says otherwise.
     /// </summary>
     public class RegTests : IDisposable
     {
@@ -49,11 +49,14 @@ namespace RenroNex.Tests
         }
 
         [Fact]
-        public void ZeroPicksLocalMachine()
+        public void ZeroPicksLocalMachineForThatInstanceOnly()
         {
             Assert.True(new Reg(0).SetStringValueKey(Subkey, "hive", "machine"));
             Assert.Equal("machine", Registry.LocalMachine.OpenSubKey(Subkey).GetValue("hive"));
             Assert.Null(Registry.CurrentUser.OpenSubKey(Subkey));
+            new Reg();
+            Assert.True(reg.SetStringValueKey(Subkey, "hive", "user"));
+            Assert.Equal("user", Registry.CurrentUser.OpenSubKey(Subkey).GetValue("hive"));
         }
 
         [Fact]

@@ -16,8 +16,10 @@ namespace RenroNex.Tests
             Assert.True(Regexp.IsMobile("13812345678"));
             Assert.False(Regexp.IsMobile("12812345678"));
             Assert.True(Regexp.IsIDcard("11010519491231002x"));
+            Assert.True(Regexp.IsIDcard("11010519491231002X"));
             Assert.True(Regexp.IsIDcard("110105491231002"));
             Assert.Equal("hell.baidu.com", Regexp.GetDomain("http://hell.baidu.com/index.html"));
+            Assert.Equal("hell.baidu.com", Regexp.GetDomain("https://hell.baidu.com/index.html"));
         }
 
         [Fact]
@@ -25,11 +27,12 @@ namespace RenroNex.Tests
         {
             Assert.Throws<ArgumentNullException>(() => Regexp.IsQQ(null));
             Assert.False(Regexp.IsEmail("a@example.abcdefghijk"));
-            Assert.True(Regexp.IsMobile("13812345678 and more"));
-            Assert.False(Regexp.IsIDcard("11010519491231002X"));
+            Assert.False(Regexp.IsMobile("13812345678 and more"));
+            Assert.False(Regexp.IsMobile("135123456789"));
+            Assert.False(Regexp.IsMobile("1,812345678"));
             Assert.False(Regexp.IsIDcard("1101054912310021"));
             Assert.Null(Regexp.GetDomain(""));
-            Assert.Null(Regexp.GetDomain("https://hell.baidu.com/"));
+            Assert.Null(Regexp.GetDomain("ftp://hell.baidu.com/"));
         }
     }
 }

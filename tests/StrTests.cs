@@ -29,7 +29,7 @@ namespace RenroNex.Tests
         [Fact]
         public void CutByIndexClampsOrGivesNull()
         {
-            Assert.Equal("ab", Str.CutStr("ab", 9, 5));
+            Assert.Equal("def", Str.CutStr("abcdef", 3, 10));
             Assert.Equal("ef", Str.CutStr("abcdef", 4, 5));
             Assert.Null(Str.CutStr("abcdef", -1, 3));
             Assert.Null(Str.CutStr(null, 0, 3));

@@ -7,7 +7,7 @@ namespace RenroNex.Helper
     {
         /// <summary>
         /// Records insertion order for the Keys property only. The enumerator and Values still
-        /// follow hash order, and entries set through the indexer are not recorded here.
+        /// follow hash order.
         /// </summary>
         private ArrayList keys = new ArrayList();
 
@@ -17,6 +17,20 @@ namespace RenroNex.Helper
             // duplicates in the list.
             base.Add(key, value);
             keys.Add(key);
+        }
+
+        public override object this[object key]
+        {
+            get
+            {
+                return base[key];
+            }
+            set
+            {
+                // Only a new key is recorded, so setting an existing one keeps its place.
+                if (!ContainsKey(key)) keys.Add(key);
+                base[key] = value;
+            }
         }
 
         public override ICollection Keys

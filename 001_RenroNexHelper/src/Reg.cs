@@ -20,8 +20,8 @@ namespace RenroNex.Helper
     public class Reg
     {
         /// <summary>
-        /// The hive selector is static, so constructing any Reg changes the hive for every
-        /// instance: 1 means CurrentUser, while 0 or any other value means LocalMachine.
+        /// Uses LocalMachine. With Reg(int), 1 means CurrentUser, while 0 or any other value
+        /// means LocalMachine.
         /// </summary>
         public Reg()
         {
@@ -37,10 +37,9 @@ namespace RenroNex.Helper
             _firstNoidID = firstNoidID;
         }
         /// <summary>
-        /// Shared by all instances and threads. The last constructor call decides which hive is
-        /// used.
+        /// The hive of this instance, set by its constructor.
         /// </summary>
-        private static int _firstNoidID = 0;
+        private int _firstNoidID = 0;
 
         /// <summary>
         /// 对注册表项的键赋值，值先以gb2312编码再转为Base64字符串写入
@@ -50,6 +49,7 @@ namespace RenroNex.Helper
         /// <param name="val">对应值</param>
         public bool SetStringValueKeyToEncodingBase64(string subkey, string key, string val)
         {
+            RegistryKey regkey = null;
             try
             {
                 RegistryKey rk = null;
@@ -68,7 +68,7 @@ namespace RenroNex.Helper
 
                 // Opened for writing, and created if missing. Writing under LocalMachine usually
                 // needs elevated rights, and a failure there shows up as a false return.
-                RegistryKey regkey = rk.OpenSubKey(subkey, true);
+                regkey = rk.OpenSubKey(subkey, true);
                 if (regkey == null)
                 {
                     // CreateSubKey also creates any missing intermediate keys on the path.
@@ -85,7 +85,7 @@ namespace RenroNex.Helper
                 regkey.Close();
                 return true;
             }
-            catch { return false; }
+            catch { if (regkey != null) regkey.Close(); return false; }
         }
 
         /// <summary>
@@ -96,6 +96,7 @@ namespace RenroNex.Helper
         /// <param name="val">对应值</param>
         public bool SetStringValueKey(string subkey, string key, string val)
         {
+            RegistryKey regkey = null;
             try
             {
                 RegistryKey rk = null;
@@ -111,7 +112,7 @@ namespace RenroNex.Helper
                         rk = Registry.LocalMachine;//获取LocalMachine
                         break;
                 }
-                RegistryKey regkey = rk.OpenSubKey(subkey, true);
+                regkey = rk.OpenSubKey(subkey, true);
                 if (regkey == null)
                 {
                     regkey = rk.CreateSubKey(subkey);
@@ -122,7 +123,7 @@ namespace RenroNex.Helper
                 regkey.Close();
                 return true;
             }
-            catch { return false; }
+            catch { if (regkey != null) regkey.Close(); return false; }
         }
 
         /// <summary>
@@ -133,6 +134,7 @@ namespace RenroNex.Helper
         /// <param name="val">对应值</param>
         public bool SetIntValueKey(string subkey, string key, int val)
         {
+            RegistryKey regkey = null;
             try
             {
                 RegistryKey rk = null;
@@ -148,7 +150,7 @@ namespace RenroNex.Helper
                         rk = Registry.LocalMachine;//获取LocalMachine
                         break;
                 }
-                RegistryKey regkey = rk.OpenSubKey(subkey, true);
+                regkey = rk.OpenSubKey(subkey, true);
                 if (regkey == null)
                 {
                     regkey = rk.CreateSubKey(subkey);
@@ -159,7 +161,7 @@ namespace RenroNex.Helper
                 regkey.Close();
                 return true;
             }
-            catch { return false; }
+            catch { if (regkey != null) regkey.Close(); return false; }
         }
 
         /// <summary>
@@ -172,6 +174,7 @@ namespace RenroNex.Helper
         /// <returns></returns>
         public bool GetStringValueKey(string subkey, string key, ref string val, string def)
         {
+            RegistryKey regkey = null;
             try
             {
                 RegistryKey rk = null;
@@ -187,9 +190,7 @@ namespace RenroNex.Helper
                         rk = Registry.LocalMachine;//获取LocalMachine
                         break;
                 }
-                // Opened with write access even for reading, so a key that is readable but not
-                // writable makes this return false.
-                RegistryKey regkey = rk.OpenSubKey(subkey, true);
+                regkey = rk.OpenSubKey(subkey);
                 if (regkey != null)
                 {
                     // A missing value and an empty one both yield def. A value that is not a
@@ -204,7 +205,7 @@ namespace RenroNex.Helper
                     return false;
                 }
             }
-            catch { return false; }
+            catch { if (regkey != null) regkey.Close(); return false; }
         }
 
         /// <summary>
@@ -217,6 +218,7 @@ namespace RenroNex.Helper
         /// <returns></returns>
         public bool GetIntValueKey(string subkey, string key, ref int val, int def)
         {
+            RegistryKey regkey = null;
             try
             {
                 RegistryKey rk = null;
@@ -232,7 +234,7 @@ namespace RenroNex.Helper
                         rk = Registry.LocalMachine;//获取LocalMachine
                         break;
                 }
-                RegistryKey regkey = rk.OpenSubKey(subkey, true);
+                regkey = rk.OpenSubKey(subkey);
                 if (regkey != null)
                 {
                     // A stored -1 cannot be told apart from a missing value, and both yield def. A
@@ -247,7 +249,7 @@ namespace RenroNex.Helper
                     return false;
                 }
             }
-            catch { return false; }
+            catch { if (regkey != null) regkey.Close(); return false; }
         }
 
         /// <summary>
@@ -273,7 +275,7 @@ namespace RenroNex.Helper
                         rk = Registry.LocalMachine;//获取LocalMachine
                         break;
                 }
-                RegistryKey regkey = rk.OpenSubKey(subkey, true);
+                RegistryKey regkey = rk.OpenSubKey(subkey);
                 if (regkey != null)
                 {
                     // Names are appended to whatever valList already holds. A null list throws,
@@ -317,7 +319,7 @@ namespace RenroNex.Helper
                         rk = Registry.LocalMachine;//获取LocalMachine
                         break;
                 }
-                RegistryKey regkey = rk.OpenSubKey(subkey, true);
+                RegistryKey regkey = rk.OpenSubKey(subkey);
                 if (regkey != null)
                 {
                     // Only direct child key names are listed, appended to the existing contents of
@@ -345,6 +347,7 @@ namespace RenroNex.Helper
         /// <param name="key">项的键</param>
         public bool DelValueKey(string subkey, string key)
         {
+            RegistryKey regkey = null;
             try
             {
                 RegistryKey rk = null;
@@ -360,7 +363,7 @@ namespace RenroNex.Helper
                         rk = Registry.LocalMachine;//获取LocalMachine
                         break;
                 }
-                RegistryKey regkey = rk.OpenSubKey(subkey, true);
+                regkey = rk.OpenSubKey(subkey, true);
                 if (regkey != null)
                 {
                     // Deleting a value that does not exist throws, and the method returns false.
@@ -373,7 +376,7 @@ namespace RenroNex.Helper
                     return false;
                 }
             }
-            catch { return false; }
+            catch { if (regkey != null) regkey.Close(); return false; }
         }
     }
 }

@@ -38,9 +38,7 @@ namespace RenroNex.Helper
         /// <returns></returns>
         public static bool IsMobile(string mobile)
         {
-            // There is no end anchor, so any string that starts with a match passes. The class
-            // [3,5] also matches a comma.
-            return Regex.IsMatch(mobile, @"^[1]+[3,5]+\d{9}");
+            return Regex.IsMatch(mobile, @"^[1][35]\d{9}$");
         }
 
         /// <summary>
@@ -50,9 +48,8 @@ namespace RenroNex.Helper
         /// <returns></returns>
         public static bool IsIDcard(string idcard)
         {
-            // Accepts 18 characters (17 digits plus a digit or lowercase x) or exactly 15 digits.
-            // An uppercase X is rejected.
-            return Regex.IsMatch(idcard, @"(^\d{17}(?:\d|x)$)|(^\d{15}$)");
+            // Accepts 18 characters (17 digits plus a digit, x or X) or exactly 15 digits.
+            return Regex.IsMatch(idcard, @"(^\d{17}(?:\d|x|X)$)|(^\d{15}$)");
         }
 
         /// <summary>
@@ -64,7 +61,7 @@ namespace RenroNex.Helper
         {
             if (string.IsNullOrEmpty(url)) return null;
             string rs = null;
-            MatchCollection mc = Regex.Matches(url, @"(?<=http://)[\w\.]+[^/]");
+            MatchCollection mc = Regex.Matches(url, @"(?<=https?://)[\w\.]+[^/]");
             for (int i = 0; i < mc.Count && i < 1; i++)
                 rs = mc[0].ToString();
             return rs;

@@ -55,8 +55,8 @@ namespace RenroNex.Helper
             {
                 if (sInString != null)
                 {
-                    // A string no longer than iCutLength is returned whole, whatever beginInt is.
-                    if (sInString.Length <= iCutLength)
+                    // From index 0, a string no longer than iCutLength is returned whole.
+                    if (beginInt == 0 && sInString.Length <= iCutLength)
                         return sInString;
                     // The count is clamped to the characters left after beginInt. An out-of-range
                     // beginInt ends in the catch and returns null.
