@@ -25,21 +25,21 @@ namespace RenroNex.Helper
         /// </summary>
         public Reg()
         {
-            _firstNoidID = 0;
+            _hive = 0;
         }
 
         /// <summary>
         /// 构造函数
         /// </summary>
-        /// <param name="firstNoidID"></param>
-        public Reg(int firstNoidID)
+        /// <param name="hive"></param>
+        public Reg(int hive)
         {
-            _firstNoidID = firstNoidID;
+            _hive = hive;
         }
         /// <summary>
         /// The hive of this instance, set by its constructor.
         /// </summary>
-        private int _firstNoidID = 0;
+        private int _hive = 0;
 
         /// <summary>
         /// 对注册表项的键赋值，值先以gb2312编码再转为Base64字符串写入
@@ -53,7 +53,7 @@ namespace RenroNex.Helper
             try
             {
                 RegistryKey rk = null;
-                switch (_firstNoidID)
+                switch (_hive)
                 {
                     case 0:
                         rk = Registry.LocalMachine;//获取LocalMachine
@@ -100,7 +100,7 @@ namespace RenroNex.Helper
             try
             {
                 RegistryKey rk = null;
-                switch (_firstNoidID)
+                switch (_hive)
                 {
                     case 0:
                         rk = Registry.LocalMachine;//获取LocalMachine
@@ -138,7 +138,7 @@ namespace RenroNex.Helper
             try
             {
                 RegistryKey rk = null;
-                switch (_firstNoidID)
+                switch (_hive)
                 {
                     case 0:
                         rk = Registry.LocalMachine;//获取LocalMachine
@@ -178,7 +178,7 @@ namespace RenroNex.Helper
             try
             {
                 RegistryKey rk = null;
-                switch (_firstNoidID)
+                switch (_hive)
                 {
                     case 0:
                         rk = Registry.LocalMachine;//获取LocalMachine
@@ -222,7 +222,7 @@ namespace RenroNex.Helper
             try
             {
                 RegistryKey rk = null;
-                switch (_firstNoidID)
+                switch (_hive)
                 {
                     case 0:
                         rk = Registry.LocalMachine;//获取LocalMachine
@@ -263,7 +263,7 @@ namespace RenroNex.Helper
             try
             {
                 RegistryKey rk = null;
-                switch (_firstNoidID)
+                switch (_hive)
                 {
                     case 0:
                         rk = Registry.LocalMachine;//获取LocalMachine
@@ -307,7 +307,7 @@ namespace RenroNex.Helper
             try
             {
                 RegistryKey rk = null;
-                switch (_firstNoidID)
+                switch (_hive)
                 {
                     case 0:
                         rk = Registry.LocalMachine;//获取LocalMachine
@@ -351,7 +351,7 @@ namespace RenroNex.Helper
             try
             {
                 RegistryKey rk = null;
-                switch (_firstNoidID)
+                switch (_hive)
                 {
                     case 0:
                         rk = Registry.LocalMachine;//获取LocalMachine
