@@ -31,8 +31,7 @@ namespace RenroNex.Helper
         public static bool IsFolder(string fullPath)
         {
             if (string.IsNullOrEmpty(fullPath)) return false;
-            bool isTrue = Directory.Exists(fullPath);
-            return isTrue;
+            return Directory.Exists(fullPath);
         }
         #endregion
 
@@ -172,34 +171,32 @@ namespace RenroNex.Helper
         /// Write the number of items first，then write the item string
         /// </summary>
         /// <param name="savePath"></param>
-        /// <param name="svaeName"></param>
+        /// <param name="saveName"></param>
         /// <param name="contentArr"></param>
-        public static bool Write(string savePath, string svaeName, string[] contentArr)
+        public static bool Write(string savePath, string saveName, string[] contentArr)
         {
             if (contentArr == null) return false;
             // Path and name are joined with a backslash. A null savePath or name makes the write
             // fail and return false.
-            string pathweb = savePath + "\\" + svaeName;
-            string filenameweb = svaeName;
+            string fullPath = savePath + "\\" + saveName;
             try
             {
                 // The directory is created only when neither the file nor the directory exists.
-                if (!File.Exists(pathweb) && !Directory.Exists(savePath))
+                if (!File.Exists(fullPath) && !Directory.Exists(savePath))
                 {
                     Directory.CreateDirectory(savePath);
                 }
                 FileStream fs;
                 // FileMode.Create empties any existing file first.
-                fs = new FileStream(pathweb, FileMode.Create, FileAccess.Write);//创建写入文件
+                fs = new FileStream(fullPath, FileMode.Create, FileAccess.Write);//创建写入文件
                 // StreamWriter writes UTF-8 by default, while the Read methods decode with
                 // Encoding.Default, so non-ASCII text can read back differently.
                 StreamWriter sw = new StreamWriter(fs);
-                int lenth = 0;
-                lenth = contentArr.Length;
+                int length = contentArr.Length;
                 // The first line holds the item count. For {"a","b"} the file lines are "2", "a",
                 // "b", and Read returns the count at index 0.
-                sw.WriteLine(lenth.ToString());
-                for (int i = 0; i < lenth; i++)
+                sw.WriteLine(length.ToString());
+                for (int i = 0; i < length; i++)
                 {
                     sw.WriteLine(contentArr[i]);
                 }
@@ -222,29 +219,27 @@ namespace RenroNex.Helper
         /// Write the number of items first，then write the item string
         /// </summary>
         /// <param name="savePath"></param>
-        /// <param name="svaeName"></param>
+        /// <param name="saveName"></param>
         /// <param name="contentArr"></param>
         /// <param name="writeWay">filemode</param>
-        public static bool Write(string savePath, string svaeName, string[] contentArr, FileMode writeWay)
+        public static bool Write(string savePath, string saveName, string[] contentArr, FileMode writeWay)
         {
             if (contentArr == null) return false;
-            string pathweb = savePath + "\\" + svaeName;
-            string filenameweb = svaeName;
+            string fullPath = savePath + "\\" + saveName;
             try
             {
-                if (!File.Exists(pathweb) && !Directory.Exists(savePath))
+                if (!File.Exists(fullPath) && !Directory.Exists(savePath))
                 {
                     Directory.CreateDirectory(savePath);
                 }
                 FileStream fs;
                 // With Append, each call adds another count-and-items block. With Open, new text
                 // overwrites from the start, and any longer old tail stays.
-                fs = new FileStream(pathweb, writeWay, FileAccess.Write);//创建写入文件
+                fs = new FileStream(fullPath, writeWay, FileAccess.Write);//创建写入文件
                 StreamWriter sw = new StreamWriter(fs);
-                int lenth = 0;
-                lenth = contentArr.Length;
-                sw.WriteLine(lenth.ToString());
-                for (int i = 0; i < lenth; i++)
+                int length = contentArr.Length;
+                sw.WriteLine(length.ToString());
+                for (int i = 0; i < length; i++)
                 {
                     sw.WriteLine(contentArr[i]);
                 }
