@@ -250,7 +250,7 @@ namespace RenroNex.Helper
         public static string ToMD5(string str, bool myMark)
         {
             string pwd = null;
-            string _4pwd = null;
+            string hash = null;
             pwd = str.Trim();
             // Hashes str as passed, including surrounding spaces. Encoding.Default is the system
             // ANSI code page, so non-ASCII text can hash differently on machines with different
@@ -259,14 +259,14 @@ namespace RenroNex.Helper
             MD5 md5 = new MD5CryptoServiceProvider();
             byte[] result = md5.ComputeHash(data);
             // Gives 32 uppercase hex characters for the 16-byte hash.
-            _4pwd = BitConverter.ToString(result).Replace("-", "");
+            hash = BitConverter.ToString(result).Replace("-", "");
             if (!myMark)
             {
                 // Keeps 16 hex characters starting at index 8, which is the middle half of the
                 // digest.
-                _4pwd = Str.CutStr(_4pwd, 8, 16);
+                hash = Str.CutStr(hash, 8, 16);
             }
-            return _4pwd;
+            return hash;
         }
 
         /// <summary>
@@ -277,11 +277,9 @@ namespace RenroNex.Helper
         public static string ToBase64(string str)
         {
             string pwd = null;
-            string _4pwd = null;
             // Null becomes the empty string, whose Base64 form is also empty.
             pwd = str != null ? str.Trim() : "";
-            _4pwd = Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(pwd));
-            return _4pwd;
+            return Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(pwd));
         }
         /// <summary>
         /// MD5+Base64加密 
@@ -291,14 +289,12 @@ namespace RenroNex.Helper
         public static string ToQQEncryption(string str)
         {
             string pwd = null;
-            string _4pwd = null; ;
-            string _8pwd = null;
+            string md5 = null;
             pwd = str.Trim();
             // Base64 is applied to the 32-character hex text, not to the raw hash bytes, so the
             // result is always 44 characters.
-            _4pwd = ToMD5(pwd, true);
-            _8pwd = ToBase64(_4pwd);
-            return _8pwd;
+            md5 = ToMD5(pwd, true);
+            return ToBase64(md5);
         }
         /// <summary>
         /// Reiteratively Base64
