@@ -95,11 +95,11 @@ namespace RenroNex.Helper
                 XmlNode xNode = xDoc.SelectSingleNode(node);
                 // If the node is missing or is not an element, an exception is thrown and the file
                 // is left unsaved.
-                XmlElement xElem1 = (XmlElement)xNode;
+                XmlElement xElem = (XmlElement)xNode;
                 if (string.IsNullOrEmpty(attribute))
-                    xElem1.InnerText = value;
+                    xElem.InnerText = value;
                 else
-                    xElem1.SetAttribute(attribute, value);
+                    xElem.SetAttribute(attribute, value);
                 xDoc.Save(path);
             }
             catch { }
@@ -119,12 +119,12 @@ namespace RenroNex.Helper
                 xDoc.XmlResolver = null;
                 xDoc.Load(path);
                 XmlNode xNode = xDoc.SelectSingleNode(node);
-                XmlElement xElem1 = (XmlElement)xNode;
+                XmlElement xElem = (XmlElement)xNode;
                 // An empty attribute removes the whole node together with its children.
                 if (string.IsNullOrEmpty(attribute))
                     xNode.ParentNode.RemoveChild(xNode);
                 else
-                    xElem1.RemoveAttribute(attribute);
+                    xElem.RemoveAttribute(attribute);
                 xDoc.Save(path);
             }
             catch { }
