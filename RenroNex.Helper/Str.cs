@@ -50,7 +50,6 @@ namespace RenroNex.Helper
         /// <param name="iCutLength"></param>
         public static string CutStr(string sInString, int beginInt, int iCutLength)
         {
-            string newString = null;
             try
             {
                 if (sInString != null)
@@ -68,8 +67,7 @@ namespace RenroNex.Helper
                     {
                         sb.Append(cs[beginInt]); beginInt++;
                     }
-                    newString = sb.ToString();
-                    return newString;
+                    return sb.ToString();
                 }
                 else return null;
             }
